@@ -1,0 +1,4 @@
+using System.Reflection;
+using NationalInstruments.Internal;
+
+[assembly: AssemblyVersion(MStudioAssemblyInfo.Version)]
