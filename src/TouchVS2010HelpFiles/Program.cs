@@ -11,7 +11,6 @@ namespace TouchVS2010HelpFiles
         /// </summary>
         static void Main(string[] args)
         {
-            // With no folder given there is nothing to touch, so exit quietly.
             if (args == null || args.Length == 0) return; // Not enough arguments then just return
             string PathToTouchHelpFiles = args[0];          // Path to the helpfiles
             string PathToTouchHelpFilesTrimmed;             // Path to the folder, trimmed any trailing quotes
@@ -47,7 +46,6 @@ namespace TouchVS2010HelpFiles
                 }
                 catch
                 {
-                    // One failure must not stop the remaining files from being touched.
                     continue; // if anything fails then just continue
                 }
             }
